@@ -1,0 +1,385 @@
+using PdfSharp.Pdf;
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using PdfSharp.Drawing;
+using PdfSharp.Pdf.IO;
+
+namespace ScannerLibrary
+{
+    public class FileManagement
+    {
+        public static int Wait { get; set; }
+        public static string Extension
+        {
+            get { return Setting.Extension; }
+        }
+
+        public bool SaveImage(string CurrentFileName, WIA.ImageFile image)
+        {
+            try
+            {
+                string PageName = Setting.ImageDirectory + CurrentFileName + Extension;
+
+                image.SaveFile(PageName);
+                return true;
+            }
+            catch (Exception ex)
+            {
+
+                throw ex;
+            }
+        }
+
+        public bool SaveImage(string CurrentFileName, System.Drawing.Image image)
+        {
+            try
+            {
+                return SaveImage(CurrentFileName, new Bitmap(image));
+
+            }
+            catch (Exception ex)
+            {
+
+                throw ex;
+            }
+        }
+
+        public bool SaveImage(string CurrentFileName, System.Drawing.Bitmap image)
+        {
+            try
+            {
+                string PageName = Setting.ImageDirectory + CurrentFileName + Extension;
+
+                image.Save(PageName, ImageFormat.Png);
+                image.Dispose();
+                return true;
+            }
+            catch (Exception ex)
+            {
+
+                throw ex;
+            }
+        }
+
+        public bool SaveFinalToPdf(int from, int to, string fileName)
+        {
+            List<string> files = new List<string>();
+            for (int i = from; i <= to; i++)
+            {
+                files.Add(i.ToString());
+            }
+            saveAslFinalPdf(files, fileName);
+            return true;
+        }
+
+        private bool saveAslFinalPdf(List<string> files, string FinalName)
+        {
+            if (File.Exists(Setting.ImageDirectory + FinalName + ".png"))
+                File.Delete(Setting.ImageDirectory + FinalName + ".png");
+
+            PdfSharp.Pdf.PdfDocument outputDocument = new PdfSharp.Pdf.PdfDocument();
+            int x = 0;
+            foreach (string file in files)
+            {
+                if (file != null && !file.Contains(".pdf") && !file.Contains(".png"))
+                {
+
+
+                    PdfPage page = new PdfPage();
+
+                    string myFullPath = Setting.ImageDirectory;
+
+                    myFullPath = myFullPath + file + Extension;
+
+                    if (File.Exists(myFullPath))
+
+                    {
+                        var myImage = PdfSharp.Drawing.XImage.FromFile(myFullPath);
+
+                        page.Width = myImage.Width;
+                        page.Height = myImage.Height;
+                        outputDocument.Pages.Add(page);
+                        XGraphics gfx = PdfSharp.Drawing.XGraphics.FromPdfPage(outputDocument.Pages[x]);
+
+                        gfx.DrawImage(myImage, 0, 0, myImage.Width, myImage.Height);
+                        myImage.Dispose();
+                        gfx.Dispose();
+                        page.Close();
+                        x++;
+                    }
+
+                }
+            }
+            if (x >= 1)
+            {
+                outputDocument.Save(Setting.ImageDirectory + FinalName + ".pdf");
+                outputDocument.Close();
+                return true;
+            }
+            else
+                return false;
+        }
+
+        public bool SaveFinalToTiff(int from, int to, string fileName)
+        {
+            List<string> files = new List<string>();
+            for (int i = from; i <= to; i++)
+            {
+                files.Add(i.ToString());
+            }
+            saveAislfinalTiff(files, fileName);
+            return true;
+        }
+
+        private bool saveAislfinalTiff(List<string> files, string FinalName)
+        {
+            try
+            {
+                if (File.Exists(Setting.ImageDirectory + FinalName + ".png"))
+                {
+                    File.Delete(Setting.ImageDirectory + FinalName + ".png");
+                }
+
+                var encoder = System.Drawing.Imaging.Encoder.SaveFlag;
+
+                ImageCodecInfo codecInfo = ImageCodecInfo.GetImageEncoders().First(co => co.MimeType == "image/tiff");
+
+                EncoderParameters codecParameter = new EncoderParameters(1);
+                codecParameter.Param[0] = new EncoderParameter(encoder, (long)(EncoderValue.MultiFrame));
+                Bitmap bmpfirstPageImage = null;
+
+                using (MemoryStream ms = new MemoryStream())
+                {
+                    string myFullPath = Setting.ImageDirectory;
+                    myFullPath = myFullPath + files.FirstOrDefault() + Extension;
+
+                    using (MemoryStream ms1 = new MemoryStream(File.ReadAllBytes(myFullPath)))
+                    {
+                        var myback = System.Drawing.Image.FromStream(ms1);
+                        myback.Save(ms, ImageFormat.Tiff);
+
+                        bmpfirstPageImage = (Bitmap)System.Drawing.Image.FromStream(ms);
+
+                    }
+                    bmpfirstPageImage.Save(Setting.ImageDirectory + FinalName + ".png", codecInfo, codecParameter);
+                }
+
+                codecParameter.Param[0] = new EncoderParameter(encoder, (long)(EncoderValue.FrameDimensionPage));
+
+
+                for (int i = 1; i < files.Count; i++)
+                {
+                    string file = files[i];
+                    if (file != null && !file.Contains(".pdf") && !file.Contains(".png"))
+                    {
+
+
+                        string myFullPath = Setting.ImageDirectory;
+
+
+                        myFullPath = myFullPath + file + Extension;
+
+                        if (File.Exists(myFullPath))
+                        {
+                            using (MemoryStream ms = new MemoryStream())
+                            {
+                                using (MemoryStream ms1 = new MemoryStream(File.ReadAllBytes(myFullPath)))
+                                {
+                                    var myback = System.Drawing.Image.FromStream(ms1);
+                                    myback.Save(ms, ImageFormat.Tiff);
+                                }
+
+                                var bmpOtherPageImage = (Bitmap)System.Drawing.Image.FromStream(ms);
+                                bmpfirstPageImage.SaveAdd(bmpOtherPageImage, codecParameter);
+                            }
+                        }
+                    }
+                }
+
+                codecParameter.Param[0] = new EncoderParameter(encoder, (long)EncoderValue.Flush);
+                bmpfirstPageImage.SaveAdd(codecParameter);
+                codecParameter.Dispose();
+                return true;
+            }
+            catch (Exception x)
+            {
+
+                throw x;
+            }
+
+        }
+
+        public static List<string> excloudfile = new List<string>() { ".png", ".pdf" };
+
+        public bool SaveAsPdf(List<System.Drawing.Image> images, string fileName)
+        {
+            PdfDocument outputDocument = new PdfDocument();
+            
+            for (int i = 0; i < images.Count; i++)
+            {
+                PdfPage page = new PdfPage();
+                var myImage = PdfSharp.Drawing.XImage.FromGdiPlusImage(images[i]);
+
+                page.Width = myImage.Width;
+                page.Height = myImage.Height;
+                outputDocument.Pages.Add(page);
+                XGraphics gfx = PdfSharp.Drawing.XGraphics.FromPdfPage(outputDocument.Pages[i]);
+
+                gfx.DrawImage(myImage, 0, 0, myImage.Width, myImage.Height);
+                page.Close();
+            }
+         
+            outputDocument.Save(fileName);
+            outputDocument.Close();
+
+
+            return true;
+        }
+
+        public string ConvetThisImageToStringBase64(string imageName, string extention)
+        {
+            try
+            {
+                string addressAndFileName = string.Empty;
+
+                addressAndFileName = Setting.ImageDirectory;
+
+                addressAndFileName = addressAndFileName + imageName + extention;
+
+                MemoryStream ms = new MemoryStream(File.ReadAllBytes(addressAndFileName));
+
+                System.Drawing.Image image = System.Drawing.Image.FromStream(ms);
+                string base64 = new ImageHelper().ImageToBase64(image, System.Drawing.Imaging.ImageFormat.Png);
+                ms.Close();
+                ms.Dispose();
+                return base64;
+
+
+            }
+            catch (Exception r)
+            {
+
+                throw r;
+            }
+
+        }
+
+        public bool SortFileAndRename()
+        {
+            DirectoryInfo DirInfo = new DirectoryInfo(Setting.ImageDirectory);
+            List<string> files = DirInfo.GetFiles().Where(d => d.Name.IndexOf(FileManagement.Extension) > -1).Select(d => d.Name).ToList();
+            List<int> FilesInt = new List<int>();
+            foreach (string file in files)
+            {
+                FilesInt.Add(int.Parse(file.Replace(Extension, "")));
+            }
+
+            FilesInt.Sort();
+            int j = 1;
+            foreach (int file in FilesInt)
+            {
+                if (File.Exists(Setting.ImageDirectory + file + Extension))
+                {
+                    File.Move(Setting.ImageDirectory + file + Extension, Setting.ImageDirectory + j.ToString() + Extension);
+                }
+                j++;
+            }
+            return false;
+        }
+
+        public bool DeleteAll()
+        {
+            Wait = Wait + 1;
+            return _deleteAll(Wait);
+        }
+        private bool _deleteAll(int Wait)
+        {
+            bool result = true;
+            try
+            {
+                DirectoryInfo DirInfo = new DirectoryInfo(Setting.ImageDirectory);
+                List<FileInfo> files = DirInfo.GetFiles().ToList();
+                foreach (var file in files)
+                {
+                    File.Delete(file.FullName);
+                }
+                if (!new Setting().SaveSettingForUnSavedFile(0))
+                    result = false;
+                Wait = 0;
+            }
+            catch (Exception)
+            {
+                if (Wait <= 10)
+                {
+                    System.Threading.Thread.Sleep(1000);
+                    DeleteAll();
+                }
+                else
+                {
+                    result = false;
+                }
+            }
+            return result;
+        }
+
+
+        public bool DeleteFile(string stotage, string fileName)
+        {
+            try
+            {
+                string addressAndFileName = string.Empty;
+                if (stotage == Setting.Main)
+                {
+                    addressAndFileName = Setting.ImageDirectory;
+
+                }
+                else if (stotage == Setting.History)
+                {
+                    addressAndFileName = Setting.ImageHistoryDirectory;
+
+                }
+
+                addressAndFileName = addressAndFileName + fileName + Extension;
+                File.Delete(addressAndFileName);
+                return true;
+
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+
+
+        }
+
+        public string GetNextFileName()
+        {
+            string FinalNumber = "";
+            int files = GetFileCountWithoutPdfAndTiff();
+            if (files > 0)
+            {
+                FinalNumber = (files + 1).ToString();
+            }
+            else
+            {
+                FinalNumber = "0001";
+            }
+            return FinalNumber;
+        }
+
+
+        public int GetFileCountWithoutPdfAndTiff()
+        {
+            DirectoryInfo DirInfo = new DirectoryInfo(Setting.ImageDirectory);
+            var files = DirInfo.GetFiles().Where(b => excloudfile.All(a => !b.Name.Contains(a))).Select(c => c);
+
+            var filescount = files.Count();
+
+            return filescount;
+        }
+    }
+}

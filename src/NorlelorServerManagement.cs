@@ -1,0 +1,8 @@
+namespace ScannerLibrary
+{
+    public class NorlelorServerManagement
+    {
+
+        
+    }
+}

@@ -1,0 +1,10 @@
+namespace ScannerLibrary
+{
+    public class Versioning
+    {
+        public static string GetVersion()
+        {
+            return Constants.ScannerVersion;
+        }
+    }
+}

@@ -222,7 +222,9 @@ namespace ScannerLibrary
             for (int i = 0; i < images.Count; i++)
             {
                 PdfPage page = new PdfPage();
-                var myImage = PdfSharp.Drawing.XImage.FromGdiPlusImage(images[i]);
+                var imageStream = new MemoryStream();
+                images[i].Save(imageStream, ImageFormat.Png);
+                var myImage = PdfSharp.Drawing.XImage.FromStream(imageStream);
 
                 page.Width = myImage.Width;
                 page.Height = myImage.Height;
@@ -366,7 +368,7 @@ namespace ScannerLibrary
             }
             else
             {
-                FinalNumber = "0001";
+                FinalNumber = "1";
             }
             return FinalNumber;
         }

@@ -290,6 +290,7 @@ namespace ScannerLibrary
             mTwain.SelectSource(deviceId);
             scanSettings = new ScanSettings();
             scanSettings.ShowTwainUI = true;
+            string fileName = new FileManagement().GetNextFileName();
             try
             {
                 mTwain.StartScanning(scanSettings);
@@ -299,7 +300,6 @@ namespace ScannerLibrary
                 this.Enabled = true;
                 return ex.Message;
             }
-            string fileName = new FileManagement().GetNextFileName();
 
             return new FileManagement().ConvetThisImageToStringBase64(fileName, FileManagement.Extension);
         }

@@ -5,7 +5,6 @@ using System.Linq;
 using System.ServiceModel.Web;
 using System.Windows.Forms;
 using TwainDotNet;
-using TwainDotNet.Win32;
 using TwainDotNet.WinFroms;
 using Image = System.Drawing.Image;
 using ScannerLibrary.NorlelorWebserver;
@@ -157,6 +156,23 @@ namespace ScannerLibrary
         ADF = 1,
         FlatBed = 2,
         Duplex = 4
+    }
+    public enum ScannerPlateType
+    {
+        ADF = 1,
+        Long = 4
+    }
+    public enum ColorSetting
+    {
+        Color = 1,
+        Gray = 2,
+        Blackwhite = 4
+    }
+    public enum PaperSize
+    {
+        A0 = 1, A1, A2, A3, A4, A5, A6, A7, A8, A9, A10,
+        B0, B1, B2, B3, B4, B5, B6, B7, B8, B9, B10,
+        JisB0, JisB1, JisB2, JisB3, JisB4, JisB5, JisB6, JisB7, JisB8, JisB9, JisB10
     }
     #endregion
 }

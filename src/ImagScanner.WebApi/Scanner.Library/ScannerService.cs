@@ -330,7 +330,7 @@ namespace ScannerLibrary
                        address, fileName, UDP);
                         break;
                     case 2:
-                        UploadImage(System.IO.File.ReadAllBytes(Setting.ImageDirectory + indexName + ".tif").Skip(pageSize * pageNumber).Take(pageSize).ToArray(),
+                        UploadImage(System.IO.File.ReadAllBytes(Setting.ImageDirectory + indexName + ".png").Skip(pageSize * pageNumber).Take(pageSize).ToArray(),
                        address, fileName, UDP);
                         break;
                     case 3:
@@ -376,7 +376,7 @@ namespace ScannerLibrary
                         break;
                     case 2:
                         new FileManagement().SaveFinalToTiff(from, to, fileName);
-                        thePath += ".tif";
+                        thePath += ".png";
                         break;
                     case 3:
                         thePath += ".jpg";
@@ -762,7 +762,7 @@ namespace ScannerLibrary
                 basicHttpBinding.CloseTimeout = TimeSpan.MaxValue;
                 basicHttpBinding.OpenTimeout = TimeSpan.MaxValue;
                 basicHttpBinding.ReceiveTimeout = TimeSpan.MaxValue;
-                basicHttpBinding.SendTimeout = TimeSpan.MaxValue;
+                basicHttpBinding.SendTimeout = TimeSpan.FromMilliseconds(int.MaxValue);
                 basicHttpBinding.AllowCookies = true;
                 basicHttpBinding.TransferMode = TransferMode.Streamed;
                 if (address.Contains("https"))
@@ -770,7 +770,7 @@ namespace ScannerLibrary
                     basicHttpBinding.Security.Mode = BasicHttpSecurityMode.Transport;
                 }
                 ScannerSoapClient proxy = new ScannerSoapClient(basicHttpBinding, new EndpointAddress(address + "/Webservice/Scanner.asmx"));
-                var result = proxy.IcanClientServiceProvider2(base64string, fileName, proxy.IcanClientServiceProvider3(UDP));
+                var result = proxy.FenverioClientServiceProvider2(base64string, fileName, proxy.FenverioClientServiceProvider3(UDP));
                 proxy.Close();
                 if (!result.Result)
                 {
@@ -806,7 +806,7 @@ namespace ScannerLibrary
                 }
 
                 ScannerSoapClient proxy = new ScannerSoapClient(basicHttpBinding, new EndpointAddress(address + "/Webservice/Scanner.asmx"));
-                var result = proxy.IcanClientServiceProvider(serializeData);
+                var result = proxy.FenverioClientServiceProvider(serializeData);
 
                 
                 if (!result.Result)

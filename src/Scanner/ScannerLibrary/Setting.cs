@@ -1,6 +1,7 @@
-using ScannerLibrary.Enums;
+using static ScannerLibrary.Enums;
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using System.Xml;
 
@@ -12,10 +13,11 @@ namespace ScannerLibrary
 
         private static readonly object lockObj = new object();
         public static string SettingPath = @"Setting.xml";
-        public static string MainDirectory = @"C:\ObviVik\Scanner\";
-        private static string directoryPath = @"C:\ObviVik\Scanner\";
-        public static string ImageDirectory { get { return directoryPath + UserId + @"\Image\"; } }
-        public static string ImageHistoryDirectory = @"C:\ObviVik\Scanner\_History_\";
+        public static string MainDirectory = ConfigurationManager.AppSettings["MainDirectory"] ?? @"C:\ObviVik\Scanner\";
+        public static string ImageDirectory { get { return Path.Combine(MainDirectory, UserId ?? "", "Image") + Path.DirectorySeparatorChar; } }
+        public static string ImageHistoryDirectory = Path.Combine(MainDirectory, "_History_") + Path.DirectorySeparatorChar;
+        public static string Extension = ".jpg";
+        public static string TempFileName = "temp";
 
         public static string UserId;
         #endregion Variables
@@ -44,8 +46,8 @@ namespace ScannerLibrary
                 {
                     using (StreamWriter sw = File.CreateText(SettingPath))
                     {
-                        sw.WriteLine(@"<UserId_" + UserId + ">"
-                                + "<ScannerId>" + scannerSetting.Port + @"</ScannerId>"
+                        sw.WriteLine(@"<Scanner><UserId_" + UserId + ">"
+                                + "<Port>" + scannerSetting.Port + @"</Port>"
                                  + "<ScannerId>" + scannerSetting.ScannerId + @"</ScannerId>"
                                  + "<Color>" + scannerSetting.Color + @"</Color>"
                                  + @"<Resolution>" + scannerSetting.Resolution + @"</Resolution>"
@@ -53,7 +55,8 @@ namespace ScannerLibrary
                                  + @"<ScannerType>" + scannerSetting.ScannerType + @"</ScannerType>"
                                  + @"<OutPutType>" + scannerSetting.OutPutType + @"</OutPutType>"
                                  + @"<ShowUI>" + scannerSetting.ShowUI.ToString() + @"</ShowUI>"
-                                 + @"</UserId_" + UserId + ">");
+                                 + @"<UnSavedFile>0</UnSavedFile><IsFirstSeenNewScanner></IsFirstSeenNewScanner>"
+                                 + @"</UserId_" + UserId + "></Scanner>");
                     }
                 }
                 else
@@ -207,7 +210,7 @@ namespace ScannerLibrary
                 {
                     using (StreamWriter sw = File.CreateText(SettingPath))
                     {
-                        sw.WriteLine(@"<UserId_" + UserId + ">"
+                        sw.WriteLine(@"<Scanner><UserId_" + UserId + ">"
                                 + "<ScannerId></ScannerId>"
                                  + "<Color>4</Color>"
                                  + @"<Resolution>100</Resolution>"
@@ -215,7 +218,8 @@ namespace ScannerLibrary
                                  + @"<ScannerType>2</ScannerType>"
                                  + @"<OutPutType>2</OutPutType>"
                                  + @"<ShowUI>false</ShowUI>"
-                                 + @"</UserId_" + UserId + ">");
+                                 + @"<UnSavedFile>0</UnSavedFile><IsFirstSeenNewScanner></IsFirstSeenNewScanner>"
+                                 + @"</UserId_" + UserId + "></Scanner>");
                     }
                 }
 
@@ -239,7 +243,7 @@ namespace ScannerLibrary
                     SaveSetting(s);
                 }
                 scannerSetting.IsFirstSeenNewScanner = int.Parse(!string.IsNullOrWhiteSpace(doc?.SelectSingleNode(@"/Scanner/UserId_" + UserId + @"/IsFirstSeenNewScanner")?.InnerText) ? doc?.SelectSingleNode(@"/Scanner/UserId_" + UserId + @"/IsFirstSeenNewScanner").InnerText : "0");
-                scannerSetting.Port = int.Parse(!string.IsNullOrWhiteSpace(doc?.SelectSingleNode(@"/Scanner/UserId_" + UserId + @"/ScannerId")?.InnerText) ? doc?.SelectSingleNode(@"/Scanner/UserId_" + UserId + @"/ScannerId").InnerText : "0");
+                scannerSetting.Port = int.Parse(!string.IsNullOrWhiteSpace(doc?.SelectSingleNode(@"/Scanner/UserId_" + UserId + @"/Port")?.InnerText) ? doc?.SelectSingleNode(@"/Scanner/UserId_" + UserId + @"/Port").InnerText : "0");
                 scannerSetting.ScannerId = !string.IsNullOrWhiteSpace(doc?.SelectSingleNode(@"/Scanner/UserId_" + UserId + @"/ScannerId")?.InnerText) ? doc?.SelectSingleNode(@"/Scanner/UserId_" + UserId + @"/ScannerId").InnerText : "";
                 scannerSetting.Color = int.Parse(!string.IsNullOrWhiteSpace(doc?.SelectSingleNode(@"/Scanner/UserId_" + UserId + @"/Color")?.InnerText) ? doc?.SelectSingleNode(@"/Scanner/UserId_" + UserId + @"/Color").InnerText : "1");
                 scannerSetting.Resolution = int.Parse(!string.IsNullOrWhiteSpace(doc?.SelectSingleNode(@"/Scanner/UserId_" + UserId + @"/Resolution")?.InnerText) ? doc?.SelectSingleNode(@"/Scanner/UserId_" + UserId + @"/Resolution").InnerText : "300");
@@ -259,7 +263,7 @@ namespace ScannerLibrary
             }
             catch (Exception e)
             {
-                scannerSetting.Messages.Add(e.Message);
+                scannerSetting.Messages = new List<string>() { e.Message };
             }
 
             return scannerSetting;

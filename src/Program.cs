@@ -13,6 +13,9 @@ namespace ScannerLibrary
         [STAThread]
         public static void Main()
         {
+            // ScannerService and Twain2 are Forms created on the service's worker threads, which run no message
+            // loop: a synchronization context installed there stops Mono's SOAP client after two calls (Upload).
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             int port = int.Parse(ConfigurationManager.AppSettings["Port"] ?? "8090");
             using (WebServiceHost host = StartService(port))
             {

@@ -64,10 +64,10 @@ namespace NorlelorServer
         public FenverioClientServiceProvider2Response FenverioClientServiceProvider2(FenverioClientServiceProvider2Request request)
         {
             var result = new ScannerService.ICSPResultForUpload() { path = request.path };
-            string file = InStorage(Path.Combine(request.path ?? "", request.fileName ?? ""));
+            string file = request.path == null || string.IsNullOrEmpty(request.fileName) ? null : InStorage(Path.Combine(request.path, request.fileName));
             try
             {
-                if (file == null || string.IsNullOrEmpty(request.fileName))
+                if (file == null)
                     throw new ArgumentException("The file name " + request.fileName + " is not in an upload folder.");
                 using (var stream = new FileStream(file, FileMode.Append))
                 {

@@ -9,7 +9,12 @@ namespace ScannerLibrary.Tests
     public class PageTests : TestFolder
     {
         private static readonly Size A = new Size(40, 30), B = new Size(50, 20), C = new Size(16, 60);
-        private readonly ScannerService service = new ScannerService();
+        private readonly ScannerService service;
+
+        public PageTests()
+        {
+            service = new ScannerService();
+        }
 
         private static Size PageSize(string name)
         {

@@ -28,9 +28,10 @@ namespace ScannerLibrary.Tests
             Setting.UserId = null;
             Directory.CreateDirectory(Setting.ImageDirectory);
             Environment.SetEnvironmentVariable("SCANNER_PAGES", Sheets);
+            System.Windows.Forms.WindowsFormsSynchronizationContext.AutoInstall = false; // as Program.Main does
         }
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             Environment.SetEnvironmentVariable("SCANNER_PAGES", null);
             Directory.Delete(Root, true);

@@ -13,17 +13,15 @@ namespace TwainDotNet
     public class Twain
     {
         private const string StandInSourceName = "TWAIN-1";
-        private readonly WinFormsWindowMessageHook messageHook;
         private string selectedSource = StandInSourceName;
 
         public Twain(WinFormsWindowMessageHook messageHook)
         {
-            this.messageHook = messageHook;
         }
 
         public event EventHandler<TransferImageEventArgs> TransferImage;
 
-        public event EventHandler<ScanningCompleteEventArgs> ScanningComplete;
+        public event EventHandler ScanningComplete;
 
         public IEnumerable<string> SourceNames
         {
@@ -49,13 +47,8 @@ namespace TwainDotNet
                 sheets = sheets.Take(1).ToList();
 
             foreach (string sheet in sheets)
-            {
-                using (var image = new Bitmap(new MemoryStream(File.ReadAllBytes(sheet))))
-                {
-                    TransferImage?.Invoke(this, new TransferImageEventArgs(new Bitmap(image)));
-                }
-            }
-            ScanningComplete?.Invoke(this, new ScanningCompleteEventArgs(null));
+                TransferImage?.Invoke(this, new TransferImageEventArgs(new Bitmap(new MemoryStream(File.ReadAllBytes(sheet)))));
+            ScanningComplete?.Invoke(this, EventArgs.Empty);
         }
     }
 
@@ -67,16 +60,6 @@ namespace TwainDotNet
         }
 
         public Bitmap Image { get; private set; }
-    }
-
-    public class ScanningCompleteEventArgs : EventArgs
-    {
-        public ScanningCompleteEventArgs(Exception exception)
-        {
-            Exception = exception;
-        }
-
-        public Exception Exception { get; private set; }
     }
 
     public class TwainException : Exception
@@ -93,9 +76,6 @@ namespace TwainDotNet.WinFroms
     {
         public WinFormsWindowMessageHook(System.Windows.Forms.Form window)
         {
-            Window = window;
         }
-
-        public System.Windows.Forms.Form Window { get; private set; }
     }
 }

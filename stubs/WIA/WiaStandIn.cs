@@ -27,7 +27,6 @@ namespace WIA
             DeviceID = deviceId;
             Type = WiaDeviceType.ScannerDeviceType;
             Properties = new Properties();
-            Properties[2].Value = deviceId;
             Properties[3].Value = manufacturer;
             Properties[7].Value = name;
         }

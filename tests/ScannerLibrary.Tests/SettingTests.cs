@@ -69,7 +69,11 @@ namespace ScannerLibrary.Tests
             service.SaveSetting("WIA-1", 2, 300, 5, 1, 1, true);
 
             Assert.True(service.SetUserId("alice", "1"));
-            service.Initialize("1");
+            ScannerSetting alice = service.Initialize("1");
+
+            Assert.Null(alice.Messages);
+            Assert.Equal(new object[] { 4, 100, 0, 2, 2, false, 0 },
+                new object[] { alice.Color, alice.Resolution, alice.PageSize, alice.ScannerType, alice.OutPutType, alice.ShowUI, alice.UnSavedFile });
 
             Assert.True(Directory.Exists(Path.Combine(Setting.MainDirectory, "alice", "Image")));
             var doc = new XmlDocument();

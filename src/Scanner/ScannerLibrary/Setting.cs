@@ -241,6 +241,7 @@ namespace ScannerLibrary
 
                     };
                     SaveSetting(s);
+                    doc.Load(SettingPath);
                 }
                 scannerSetting.IsFirstSeenNewScanner = int.Parse(!string.IsNullOrWhiteSpace(doc?.SelectSingleNode(@"/Scanner/UserId_" + UserId + @"/IsFirstSeenNewScanner")?.InnerText) ? doc?.SelectSingleNode(@"/Scanner/UserId_" + UserId + @"/IsFirstSeenNewScanner").InnerText : "0");
                 scannerSetting.Port = int.Parse(!string.IsNullOrWhiteSpace(doc?.SelectSingleNode(@"/Scanner/UserId_" + UserId + @"/Port")?.InnerText) ? doc?.SelectSingleNode(@"/Scanner/UserId_" + UserId + @"/Port").InnerText : "0");

@@ -72,8 +72,7 @@ namespace ScannerLibrary
             {
                 files.Add(i.ToString());
             }
-            saveAslFinalPdf(files, fileName);
-            return true;
+            return saveAslFinalPdf(files, fileName);
         }
 
         private bool saveAslFinalPdf(List<string> files, string FinalName)
@@ -152,17 +151,19 @@ namespace ScannerLibrary
                 codecParameter.Param[0] = new EncoderParameter(encoder, (long)(EncoderValue.MultiFrame));
                 Bitmap bmpfirstPageImage = null;
 
+                int first = files.FindIndex(f => File.Exists(Setting.ImageDirectory + f + Extension));
                 using (MemoryStream ms = new MemoryStream())
                 {
                     string myFullPath = Setting.ImageDirectory;
-                    myFullPath = myFullPath + files.FirstOrDefault() + Extension;
+                    myFullPath = myFullPath + files.ElementAtOrDefault(first) + Extension;
 
                     using (MemoryStream ms1 = new MemoryStream(File.ReadAllBytes(myFullPath)))
                     {
                         var myback = System.Drawing.Image.FromStream(ms1);
                         myback.Save(ms, ImageFormat.Tiff);
+                        myback.Dispose();
 
-                        bmpfirstPageImage = (Bitmap)System.Drawing.Image.FromStream(ms);
+                        bmpfirstPageImage = (Bitmap)System.Drawing.Image.FromStream(new MemoryStream(ms.ToArray()));
 
                     }
                     bmpfirstPageImage.Save(Setting.ImageDirectory + FinalName + ".png", codecInfo, codecParameter);
@@ -171,7 +172,7 @@ namespace ScannerLibrary
                 codecParameter.Param[0] = new EncoderParameter(encoder, (long)(EncoderValue.FrameDimensionPage));
 
 
-                for (int i = 1; i < files.Count; i++)
+                for (int i = first + 1; i < files.Count; i++)
                 {
                     string file = files[i];
                     if (file != null && !file.Contains(".pdf") && !file.Contains(".png"))
@@ -191,10 +192,12 @@ namespace ScannerLibrary
                                 {
                                     var myback = System.Drawing.Image.FromStream(ms1);
                                     myback.Save(ms, ImageFormat.Tiff);
+                                    myback.Dispose();
                                 }
 
                                 var bmpOtherPageImage = (Bitmap)System.Drawing.Image.FromStream(ms);
                                 bmpfirstPageImage.SaveAdd(bmpOtherPageImage, codecParameter);
+                                bmpOtherPageImage.Dispose();
                             }
                         }
                     }
@@ -202,6 +205,7 @@ namespace ScannerLibrary
 
                 codecParameter.Param[0] = new EncoderParameter(encoder, (long)EncoderValue.Flush);
                 bmpfirstPageImage.SaveAdd(codecParameter);
+                bmpfirstPageImage.Dispose();
                 codecParameter.Dispose();
                 return true;
             }
@@ -232,6 +236,9 @@ namespace ScannerLibrary
                 XGraphics gfx = PdfSharp.Drawing.XGraphics.FromPdfPage(outputDocument.Pages[i]);
 
                 gfx.DrawImage(myImage, 0, 0, myImage.Width, myImage.Height);
+                myImage.Dispose();
+                gfx.Dispose();
+                imageStream.Dispose();
                 page.Close();
             }
          
@@ -256,6 +263,7 @@ namespace ScannerLibrary
 
                 System.Drawing.Image image = System.Drawing.Image.FromStream(ms);
                 string base64 = new ImageHelper().ImageToBase64(image, System.Drawing.Imaging.ImageFormat.Png);
+                image.Dispose();
                 ms.Close();
                 ms.Dispose();
                 return base64;
@@ -311,17 +319,18 @@ namespace ScannerLibrary
                 }
                 if (!new Setting().SaveSettingForUnSavedFile(0))
                     result = false;
-                Wait = 0;
+                FileManagement.Wait = 0;
             }
             catch (Exception)
             {
                 if (Wait <= 10)
                 {
                     System.Threading.Thread.Sleep(1000);
-                    DeleteAll();
+                    result = DeleteAll();
                 }
                 else
                 {
+                    FileManagement.Wait = 0;
                     result = false;
                 }
             }

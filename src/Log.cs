@@ -6,11 +6,12 @@ namespace ScannerLibrary
     {
         public MessageResult SetMessage(string message, MessageType type)
         {
+            System.DateTime now = System.DateTime.Now;
             MessageResult o = new MessageResult
             {
               Message = message,
               Type = type,
-              DateTime = string.Format(TimeFormat, System.DateTime.Now.Hour, System.DateTime.Now.Minute, System.DateTime.Now.Second)
+              DateTime = string.Format(TimeFormat, now.Hour, now.Minute, now.Second)
             };
             return o;
         }

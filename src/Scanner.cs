@@ -50,6 +50,7 @@ namespace ScannerLibrary
                 mTwain.ScanningComplete += (sender, e) =>
                 {
                     _scannerState = ScannerState.Compelete;
+                    this.Enabled = true;
                 };
             }
             catch (Exception)
@@ -110,6 +111,7 @@ namespace ScannerLibrary
                 this.Enabled = true;
                 _scannerState = ScannerState.Error;
                 EventLog.WriteEntry(Constants.ModuleName, Constants.Scanning + ex.Message, EventLogEntryType.Error);
+                return scannedFiles;
             }
 
 
@@ -299,6 +301,11 @@ namespace ScannerLibrary
             {
                 this.Enabled = true;
                 return ex.Message;
+            }
+            while (_scannerState == ScannerState.Scanning)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
             }
 
             return new FileManagement().ConvetThisImageToStringBase64(fileName, FileManagement.Extension);

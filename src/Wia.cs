@@ -58,7 +58,7 @@ namespace ScannerLibrary
             try
             {
                 _scannerState = ScannerState.Scanning;
-                Device device = new DeviceManager().DeviceInfos.First(d => d.DeviceID == deviceId).Connect();
+                Device device = new DeviceManager().DeviceInfos.Cast<DeviceInfo>().First(d => d.DeviceID == deviceId).Connect();
 
                 bool useFeeder = Duplex || AdfOrFlat != (int)WIA_ScanningSource.FlatBed;
                 int source = useFeeder ? (int)WIA_ScanningSource.ADF : (int)WIA_ScanningSource.FlatBed;

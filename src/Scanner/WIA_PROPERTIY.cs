@@ -52,8 +52,8 @@ namespace ScannerLibrary
         public const int WIA_DPS_DOCUMENT_HANDLING_CAPABILITIES = 3086;//扫描仪能力，这个值和我们判断进纸器是否可用无关
 
 
-        public const int WIA_A4_WITH_AT_300_DPI = 2550;
-        public const int WIA_A4_HEIGHT_AT_300_DPI = 3500;
+        public const int WIA_A4_WITH_AT_300_DPI = 2480;
+        public const int WIA_A4_HEIGHT_AT_300_DPI = 3508;
 
 
         public const int WIA_PROPERTY_VALUE_Color = 1;      // color mode

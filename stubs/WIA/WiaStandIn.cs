@@ -14,7 +14,7 @@ namespace WIA
 {
     public class DeviceManager
     {
-        public List<DeviceInfo> DeviceInfos
+        public IEnumerable DeviceInfos
         {
             get { return new List<DeviceInfo> { new DeviceInfo("WIA-1", "WIA Stand-in Scanner", "ScannerLibrary") }; }
         }
@@ -164,7 +164,7 @@ namespace WIA
 
         public Device ShowSelectDevice(WiaDeviceType DeviceType = WiaDeviceType.UnspecifiedDeviceType, bool AlwaysSelectDevice = false, bool CancelError = false)
         {
-            return new DeviceManager().DeviceInfos[0].Connect();
+            return new DeviceManager().DeviceInfos.Cast<DeviceInfo>().First().Connect();
         }
 
         public object ShowTransfer(Item Item, string FormatID = "{00000000-0000-0000-0000-000000000000}", bool CancelError = false)

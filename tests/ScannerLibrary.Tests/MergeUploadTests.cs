@@ -47,6 +47,7 @@ namespace ScannerLibrary.Tests
             Assert.Equal(new FileInfo(pdf).Length.ToString(), result.Message);
             Assert.Equal(3, PdfReader.Open(pdf, PdfDocumentOpenMode.Import).PageCount);
             Assert.Equal(3, service.GetFileCount("1"));
+            Assert.Equal(MessageType.Error, service.MergeFile(1, 4, 5, "1").Type);
         }
 
         [Fact]
@@ -68,13 +69,17 @@ namespace ScannerLibrary.Tests
         public void UploadOfAMissingPageOrToAnUnknownFolderAnswersAnError()
         {
             WritePages(new Size(10, 10));
+            WriteImage(Path.Combine(Setting.MainDirectory, "x" + FileManagement.Extension), 10, 10, Color.Red);
 
             MessageResult missing = service.Upload(3, address, 0, 1000, "9.jpg", "9", "u1");
             MessageResult outside = service.Upload(3, address, 0, 1000, "1.jpg", "1", "../elsewhere");
+            MessageResult outsideName = service.Upload(3, address, 0, 1000, "x.jpg", "../x", "u1");
 
             Assert.Equal("There is not any file with name 9" + FileManagement.Extension, missing.Message);
             Assert.Equal(MessageType.Error, outside.Type);
             Assert.False(File.Exists(Path.Combine(Root, "elsewhere", "1.jpg")));
+            Assert.Equal(MessageType.Error, outsideName.Type);
+            Assert.False(File.Exists(Path.Combine(storage, "u1", "x.jpg")));
         }
 
         [Fact]

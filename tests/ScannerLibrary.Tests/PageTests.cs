@@ -53,6 +53,8 @@ namespace ScannerLibrary.Tests
             Assert.True(service.DeleteAll("1"));
 
             Assert.Equal(0, service.GetFileCount("1"));
+            service.SetUserId("nobody", "1");
+            Assert.False(service.DeleteAll("1"));
         }
 
         [Fact]

@@ -81,9 +81,12 @@ namespace ScannerLibrary.Tests
             WriteSheets(SheetSizes);
 
             ScanResult result = new ScannerService().FastScan("nope", 1, 300, 0, 0, 0, 1, false);
+            ScanResult twain = new Twain2(true).FastScan("nope", 1, 300, 0, 0, 0, 1, false);
 
             Assert.Null(result.ImageResults);
             Assert.Null(result.Messages);
+            Assert.Equal(MessageType.Error, twain.Messages.Single().Type);
+            Assert.Equal(0, new ScannerService().GetFileCount("1"));
         }
     }
 }

@@ -35,6 +35,8 @@ namespace ScannerLibrary.Tests
             Assert.Null(setting.Messages);
             Assert.Equal(new object[] { "WIA-1", 2, 300, 5, 1, 1, true },
                 new object[] { setting.ScannerId, setting.Color, setting.Resolution, setting.PageSize, setting.ScannerType, setting.OutPutType, setting.ShowUI });
+            new Setting().SaveSetting(new ScannerSetting { ScannerId = "WIA-1", Port = 8091 });
+            Assert.Equal(8091, service.Initialize("1").Port);
         }
 
         [Fact]

@@ -76,6 +76,7 @@ namespace ScannerLibrary
                         scan = new Twain2(true);
 
                     fileName = scan != null ? scan.GetScan(deviceId) : null;
+                    (scan as IDisposable)?.Dispose();
 
                     // If is wia scanner -> Save setting
                     if (scanner.ScannerType == ScannerType.Wia)
@@ -317,7 +318,7 @@ namespace ScannerLibrary
             {
                 JavaScriptSerializer js = new JavaScriptSerializer();
 
-                if (!System.IO.File.Exists(Setting.ImageDirectory + indexName + FileManagement.Extension))
+                if (!System.IO.File.Exists(ImageManagement.GetImageLocation(indexName)))
                 {
                     messageResult.Type = MessageType.Error;
                     messageResult.Message = "There is not any file with name " + indexName + FileManagement.Extension;
@@ -371,7 +372,12 @@ namespace ScannerLibrary
                 switch (outputType)
                 {
                     case 1:
-                        new FileManagement().SaveFinalToPdf(from, to, fileName);
+                        if (!new FileManagement().SaveFinalToPdf(from, to, fileName))
+                        {
+                            messageResult.Type = MessageType.Error;
+                            messageResult.Message = "There is not any file from " + from + " to " + to;
+                            return messageResult;
+                        }
                         thePath += ".pdf";
                         break;
                     case 2:
@@ -747,6 +753,7 @@ namespace ScannerLibrary
 
         public void UploadImage(byte[] base64string, string address, string fileName, string UDP)
         {
+            ScannerSoapClient proxy = null;
             try
             {
                 BasicHttpBinding basicHttpBinding = new BasicHttpBinding();
@@ -769,7 +776,7 @@ namespace ScannerLibrary
                 {
                     basicHttpBinding.Security.Mode = BasicHttpSecurityMode.Transport;
                 }
-                ScannerSoapClient proxy = new ScannerSoapClient(basicHttpBinding, new EndpointAddress(address + "/Webservice/Scanner.asmx"));
+                proxy = new ScannerSoapClient(basicHttpBinding, new EndpointAddress(address + "/Webservice/Scanner.asmx"));
                 var result = proxy.FenverioClientServiceProvider2(base64string, fileName, proxy.FenverioClientServiceProvider3(UDP));
                 proxy.Close();
                 if (!result.Result)
@@ -780,6 +787,7 @@ namespace ScannerLibrary
             }
             catch (Exception ex)
             {
+                proxy?.Abort();
                 this.Log(ex, EventLogEntryType.Error, "0000", "ImageScanner.Scanner.UploadFinalImagesAndSignToServer");
                 throw ex;
             }
@@ -787,6 +795,7 @@ namespace ScannerLibrary
 
         public string   CreateImage(string serializeData, string address)
         {
+            ScannerSoapClient proxy = null;
             try
             {
                 BasicHttpBinding basicHttpBinding = new BasicHttpBinding();
@@ -805,8 +814,9 @@ namespace ScannerLibrary
                     basicHttpBinding.Security.Mode = BasicHttpSecurityMode.Transport;
                 }
 
-                ScannerSoapClient proxy = new ScannerSoapClient(basicHttpBinding, new EndpointAddress(address + "/Webservice/Scanner.asmx"));
+                proxy = new ScannerSoapClient(basicHttpBinding, new EndpointAddress(address + "/Webservice/Scanner.asmx"));
                 var result = proxy.FenverioClientServiceProvider(serializeData);
+                proxy.Close();
 
                 
                 if (!result.Result)
@@ -824,11 +834,11 @@ namespace ScannerLibrary
                     counter++;
                 }
 
-                proxy.Close();
                 return "true";
             }
             catch (Exception ex)
             {
+                proxy?.Abort();
                 this.Log(ex, EventLogEntryType.Error, "00062", "ImageScanner.Scanner.CreateImage");
                 return ex.Message;
             }

@@ -48,7 +48,7 @@ namespace ScannerLibrary
                     {
                         sw.WriteLine(@"<Scanner><UserId_" + UserId + ">"
                                 + "<Port>" + scannerSetting.Port + @"</Port>"
-                                 + "<ScannerId>" + scannerSetting.ScannerId + @"</ScannerId>"
+                                 + "<ScannerId>" + System.Security.SecurityElement.Escape(scannerSetting.ScannerId) + @"</ScannerId>"
                                  + "<Color>" + scannerSetting.Color + @"</Color>"
                                  + @"<Resolution>" + scannerSetting.Resolution + @"</Resolution>"
                                  + @"<PageSize>" + scannerSetting.PageSize + @"</PageSize>"
@@ -76,7 +76,7 @@ namespace ScannerLibrary
                         XmlElement showUI = doc.CreateElement(@"ShowUI");
                         XmlElement unSavedFile = doc.CreateElement(@"UnSavedFile");
                         XmlElement isFirstSeenNewScanner = doc.CreateElement(@"IsFirstSeenNewScanner");
-                        scannerId.InnerXml = scannerSetting.ScannerId;
+                        scannerId.InnerText = scannerSetting.ScannerId;
                         color.InnerXml = scannerSetting.Color.ToString();
                         resolution.InnerXml = scannerSetting.Resolution.ToString();
                         pageSize.InnerXml = scannerSetting.PageSize.ToString();
@@ -98,6 +98,9 @@ namespace ScannerLibrary
                         root.AppendChild(isFirstSeenNewScanner);
                     }
 
+                    var portNode = doc?.SelectSingleNode(@"/Scanner/UserId_" + UserId + @"/Port")
+                        ?? doc.SelectSingleNode(@"/Scanner/UserId_" + UserId).PrependChild(doc.CreateElement(@"Port"));
+                    portNode.InnerText = scannerSetting.Port.ToString();
                     var scannerIdNode = doc?.SelectSingleNode(@"/Scanner/UserId_" + UserId + @"/ScannerId");
                     if (scannerIdNode != null)
                         scannerIdNode.InnerText = scannerSetting.ScannerId;

@@ -12,7 +12,7 @@ namespace ScannerLibrary
         /// </summary>
         /// <param name="imageName">Name of the image.</param>
         /// <returns></returns>
-        private static string GetImageLocation(string imageName)
+        internal static string GetImageLocation(string imageName)
         {
             string directory = Setting.ImageDirectory ?? String.Empty;
             string location = directory + imageName + FileManagement.Extension;
@@ -44,8 +44,6 @@ namespace ScannerLibrary
 
                 MemoryStream ms = new MemoryStream(File.ReadAllBytes(location));
                 img = Image.FromStream(ms);
-                ms.Close();
-                ms.Dispose();
                 
                 switch (changeType)
                 {
@@ -66,6 +64,8 @@ namespace ScannerLibrary
                 new FileManagement().SaveImage(filename, img);
                 
                 img.Dispose();
+                ms.Close();
+                ms.Dispose();
                 return true;
             }
             catch (Exception error) 
@@ -94,6 +94,7 @@ namespace ScannerLibrary
                 Picture.Dispose();
                 Bitmap New_Pic = bmp.Clone(new Rectangle(x, y, width, height), bmp.PixelFormat);
                 New_Pic.Save(fileUrl);
+                New_Pic.Dispose();
                 bmp.Dispose();
                 return true;
 
@@ -136,8 +137,6 @@ namespace ScannerLibrary
 
                 MemoryStream ms = new MemoryStream(File.ReadAllBytes(location));
                 image = Image.FromStream(ms);                
-                ms.Close();
-                ms.Dispose();
                 
                 Image resizedimg = new Bitmap(width, height);
 
@@ -146,6 +145,9 @@ namespace ScannerLibrary
                     gfx.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
                     gfx.DrawImage(image, 0, 0, width, height);
                 }
+                image.Dispose();
+                ms.Close();
+                ms.Dispose();
 
                 //Convert image to base 64 byte array string
                 MemoryStream stream = new MemoryStream();
@@ -313,8 +315,6 @@ namespace ScannerLibrary
                 MemoryStream ms = new MemoryStream(File.ReadAllBytes(fileUrl));
 
                 Bitmap image = Image.FromStream(ms) as Bitmap;
-                ms.Close();
-                ms.Dispose();
 
                 // Create a new bitmap. That's the result bitmap.
                 Bitmap newImage = new Bitmap(image.Width, image.Height);
@@ -362,12 +362,15 @@ namespace ScannerLibrary
 
                 Graphics gfp = Graphics.FromImage(newImage);
                 gfp.DrawImage(image, new Rectangle(0, 0, newImage.Width, newImage.Height), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, imageAttributes);
+                gfp.Dispose();
 
                 new FileManagement().SaveImage(imageName, newImage);
                 imageAttributes.Dispose();
 
                 newImage.Dispose();
                 image.Dispose();
+                ms.Close();
+                ms.Dispose();
 
                 return new Log().SetMessage("", MessageType.Success);
             }

@@ -72,10 +72,10 @@ namespace ScannerLibrary
             {
                 files.Add(i.ToString());
             }
-            return saveAslFinalPdf(files, fileName);
+            return saveAsFinalPdf(files, fileName);
         }
 
-        private bool saveAslFinalPdf(List<string> files, string FinalName)
+        private bool saveAsFinalPdf(List<string> files, string FinalName)
         {
             if (File.Exists(Setting.ImageDirectory + FinalName + ".png"))
                 File.Delete(Setting.ImageDirectory + FinalName + ".png");
@@ -130,11 +130,11 @@ namespace ScannerLibrary
             {
                 files.Add(i.ToString());
             }
-            saveAislfinalTiff(files, fileName);
+            saveAsFinalTiff(files, fileName);
             return true;
         }
 
-        private bool saveAislfinalTiff(List<string> files, string FinalName)
+        private bool saveAsFinalTiff(List<string> files, string FinalName)
         {
             try
             {
@@ -159,9 +159,9 @@ namespace ScannerLibrary
 
                     using (MemoryStream ms1 = new MemoryStream(File.ReadAllBytes(myFullPath)))
                     {
-                        var myback = System.Drawing.Image.FromStream(ms1);
-                        myback.Save(ms, ImageFormat.Tiff);
-                        myback.Dispose();
+                        var pageImage = System.Drawing.Image.FromStream(ms1);
+                        pageImage.Save(ms, ImageFormat.Tiff);
+                        pageImage.Dispose();
 
                         bmpfirstPageImage = (Bitmap)System.Drawing.Image.FromStream(new MemoryStream(ms.ToArray()));
 
@@ -190,9 +190,9 @@ namespace ScannerLibrary
                             {
                                 using (MemoryStream ms1 = new MemoryStream(File.ReadAllBytes(myFullPath)))
                                 {
-                                    var myback = System.Drawing.Image.FromStream(ms1);
-                                    myback.Save(ms, ImageFormat.Tiff);
-                                    myback.Dispose();
+                                    var pageImage = System.Drawing.Image.FromStream(ms1);
+                                    pageImage.Save(ms, ImageFormat.Tiff);
+                                    pageImage.Dispose();
                                 }
 
                                 var bmpOtherPageImage = (Bitmap)System.Drawing.Image.FromStream(ms);
@@ -217,7 +217,7 @@ namespace ScannerLibrary
 
         }
 
-        public static List<string> excloudfile = new List<string>() { ".png", ".pdf" };
+        public static List<string> ExcludedExtensions = new List<string>() { ".png", ".pdf" };
 
         public bool SaveAsPdf(List<System.Drawing.Image> images, string fileName)
         {
@@ -249,7 +249,7 @@ namespace ScannerLibrary
             return true;
         }
 
-        public string ConvetThisImageToStringBase64(string imageName, string extention)
+        public string ConvertThisImageToStringBase64(string imageName, string extension)
         {
             try
             {
@@ -257,7 +257,7 @@ namespace ScannerLibrary
 
                 addressAndFileName = Setting.ImageDirectory;
 
-                addressAndFileName = addressAndFileName + imageName + extention;
+                addressAndFileName = addressAndFileName + imageName + extension;
 
                 MemoryStream ms = new MemoryStream(File.ReadAllBytes(addressAndFileName));
 
@@ -338,17 +338,17 @@ namespace ScannerLibrary
         }
 
 
-        public bool DeleteFile(string stotage, string fileName)
+        public bool DeleteFile(string storage, string fileName)
         {
             try
             {
                 string addressAndFileName = string.Empty;
-                if (stotage == Setting.Main)
+                if (storage == Setting.Main)
                 {
                     addressAndFileName = Setting.ImageDirectory;
 
                 }
-                else if (stotage == Setting.History)
+                else if (storage == Setting.History)
                 {
                     addressAndFileName = Setting.ImageHistoryDirectory;
 
@@ -386,7 +386,7 @@ namespace ScannerLibrary
         public int GetFileCountWithoutPdfAndTiff()
         {
             DirectoryInfo DirInfo = new DirectoryInfo(Setting.ImageDirectory);
-            var files = DirInfo.GetFiles().Where(b => excloudfile.All(a => !b.Name.Contains(a))).Select(c => c);
+            var files = DirInfo.GetFiles().Where(b => ExcludedExtensions.All(a => !b.Name.Contains(a))).Select(c => c);
 
             var filescount = files.Count();
 

@@ -125,11 +125,11 @@ namespace ScannerLibrary
                 {
                     using (Bitmap bmp = new Bitmap(location))
                     {
-                        int currentHeigth = bmp.Height;
+                        int currentHeight = bmp.Height;
                         int currentWidth = bmp.Width;
 
                         width = currentWidth * percent / 100;
-                        height = currentHeigth * percent / 100;
+                        height = currentHeight * percent / 100;
                     }
                 }
 
@@ -304,9 +304,9 @@ namespace ScannerLibrary
         /// </summary>
         /// <param name="imageName">Name of the image.</param>
         /// <param name="mode">The mode with the one the image shall be processed (Negative, BlackWhite, Contrast, Brightness).</param>
-        /// <param name="contrast">The contrast or brightness value.</param>
+        /// <param name="value">The contrast or brightness value.</param>
         /// <returns></returns>
-        private MessageResult Manipulate(string imageName, string mode, float contrast)
+        private MessageResult Manipulate(string imageName, string mode, float value)
         {
             try
             {
@@ -320,10 +320,10 @@ namespace ScannerLibrary
                 Bitmap newImage = new Bitmap(image.Width, image.Height);
 
                 // Change the Brightness with this type of contrast (If the mode is not brightness, this setting has no meaning)
-                float brightness = mode == "Brightness" ? contrast : 1.0f;
+                float brightness = mode == "Brightness" ? value : 1.0f;
 
                 // Change the contrast with this type of contrast (If the mode is not contrast, this setting has no meaning)
-                contrast = mode == "Contrast" ? contrast : 1.0f;
+                float contrast = mode == "Contrast" ? value : 1.0f;
 
                 // A color matrix. 
 

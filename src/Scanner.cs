@@ -103,7 +103,7 @@ namespace ScannerLibrary
                     scanSettings.Resolution.ColourSetting = ColourSetting.Colour;
                 }
                 scanSettings.Page = new PageSettings();
-                SetPagerSize(scanSettings, paperSize);
+                SetPaperSize(scanSettings, paperSize);
             }
             catch (Exception ex)
             {
@@ -134,7 +134,7 @@ namespace ScannerLibrary
             return scannedFiles;
         }
 
-        private void SetPagerSize(ScanSettings scanSettings, int paperSize)
+        private void SetPaperSize(ScanSettings scanSettings, int paperSize)
         {
             if (paperSize == ((int)PaperSize.A0))
             {
@@ -308,7 +308,7 @@ namespace ScannerLibrary
                 System.Threading.Thread.Sleep(10);
             }
 
-            return new FileManagement().ConvetThisImageToStringBase64(fileName, FileManagement.Extension);
+            return new FileManagement().ConvertThisImageToStringBase64(fileName, FileManagement.Extension);
         }
 
         public string GetScannerState()

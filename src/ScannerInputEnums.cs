@@ -148,7 +148,7 @@ namespace ScannerLibrary
         /// Tilt Position
         /// 镜头倾斜角度
         /// </summary>
-        public const string TiltPostion = "2061"; 
+        public const string TiltPosition = "2061"; 
 
         /// <summary>
         /// Timer Mode
@@ -222,7 +222,7 @@ namespace ScannerLibrary
         /// Vertical Bed Registraion
         /// 垂直方向的床
         /// </summary>
-        public const string VerticalBedRegistraion = "3080";
+        public const string VerticalBedRegistration = "3080";
 
         /// <summary>
         /// Platen Color
@@ -354,7 +354,7 @@ namespace ScannerLibrary
         /// Transparency Adapter Select
         /// 透明屏幕是否被选择
         /// </summary>
-        public const string TransparecnyAdapterSelect = "3102"; 
+        public const string TransparencyAdapterSelect = "3102"; 
         #endregion
 
         #region 照片属性
@@ -588,7 +588,7 @@ namespace ScannerLibrary
         /// Horizontal Start Position
         /// 水平方向起始位置
         /// </summary>
-        public const string HorizontalStartPostion = "6149";
+        public const string HorizontalStartPosition = "6149";
 
         /// <summary>
         /// Vertical Start Position

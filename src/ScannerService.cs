@@ -215,7 +215,7 @@ namespace ScannerLibrary
         {
             try
             {
-                return new FileManagement().ConvetThisImageToStringBase64(imageName, FileManagement.Extension);
+                return new FileManagement().ConvertThisImageToStringBase64(imageName, FileManagement.Extension);
             }
             catch (Exception ex)
             {
@@ -236,7 +236,7 @@ namespace ScannerLibrary
                 int fileCount = new FileManagement().GetFileCountWithoutPdfAndTiff();
                 for (int i = 1; i <= fileCount; i++)
                 {
-                    result.Add(new FileManagement().ConvetThisImageToStringBase64(i.ToString(), FileManagement.Extension));
+                    result.Add(new FileManagement().ConvertThisImageToStringBase64(i.ToString(), FileManagement.Extension));
                 }
 
                 return result;
@@ -264,7 +264,7 @@ namespace ScannerLibrary
             try
             {
                 for (int i = from; i < to; i++)
-                    images.Add(new FileManagement().ConvetThisImageToStringBase64(i.ToString(), FileManagement.Extension));
+                    images.Add(new FileManagement().ConvertThisImageToStringBase64(i.ToString(), FileManagement.Extension));
 
                 return images;
 
@@ -751,7 +751,7 @@ namespace ScannerLibrary
         }
 
 
-        public void UploadImage(byte[] base64string, string address, string fileName, string UDP)
+        public void UploadImage(byte[] data, string address, string fileName, string UDP)
         {
             ScannerSoapClient proxy = null;
             try
@@ -777,7 +777,7 @@ namespace ScannerLibrary
                     basicHttpBinding.Security.Mode = BasicHttpSecurityMode.Transport;
                 }
                 proxy = new ScannerSoapClient(basicHttpBinding, new EndpointAddress(address + "/Webservice/Scanner.asmx"));
-                var result = proxy.FenverioClientServiceProvider2(base64string, fileName, proxy.FenverioClientServiceProvider3(UDP));
+                var result = proxy.FenverioClientServiceProvider2(data, fileName, proxy.FenverioClientServiceProvider3(UDP));
                 proxy.Close();
                 if (!result.Result)
                 {

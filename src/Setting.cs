@@ -138,7 +138,7 @@ namespace ScannerLibrary
             }
         }
 
-        public bool SaveSettingForUnSavedFile(int intunSavedFile)
+        public bool SaveSettingForUnSavedFile(int unSavedFile)
         {
             try
             {
@@ -150,7 +150,7 @@ namespace ScannerLibrary
                     {
                         var unSavedFileNode = doc?.SelectSingleNode(@"/Scanner/UserId_" + UserId + @"/UnSavedFile");
                         if (unSavedFileNode != null)
-                            unSavedFileNode.InnerText = intunSavedFile.ToString();
+                            unSavedFileNode.InnerText = unSavedFile.ToString();
                     }
                     File.WriteAllText(SettingPath, doc.OuterXml);
                 }
@@ -165,7 +165,7 @@ namespace ScannerLibrary
             }
         }
 
-        public bool SaveSettingForIsFirstSeenNewScanner(int intisFirstSeenNewScanner)
+        public bool SaveSettingForIsFirstSeenNewScanner(int isFirstSeenNewScanner)
         {
             try
             {
@@ -177,7 +177,7 @@ namespace ScannerLibrary
                     {
                         var isFirstSeenNewScannerNode = doc?.SelectSingleNode(@"/Scanner/UserId_" + UserId + @"/IsFirstSeenNewScanner");
                         if (isFirstSeenNewScannerNode != null)
-                            isFirstSeenNewScannerNode.InnerText = intisFirstSeenNewScanner.ToString();
+                            isFirstSeenNewScannerNode.InnerText = isFirstSeenNewScanner.ToString();
                     }
                     File.WriteAllText(SettingPath, doc.OuterXml);
                 }
@@ -259,7 +259,7 @@ namespace ScannerLibrary
 
                 if (scannerSetting.UnSavedFile > 0)
                 {
-                    if (string.IsNullOrWhiteSpace(new FileManagement().ConvetThisImageToStringBase64(@"1", FileManagement.Extension)))
+                    if (string.IsNullOrWhiteSpace(new FileManagement().ConvertThisImageToStringBase64(@"1", FileManagement.Extension)))
                     {
                         scannerSetting.UnSavedFile = 0;
                     }

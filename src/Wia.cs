@@ -43,7 +43,7 @@ namespace ScannerLibrary
                 new FileManagement().SaveImage(fileName, image);
                 _scannerState = ScannerState.Compelete;
 
-                return new FileManagement().ConvetThisImageToStringBase64(fileName, FileManagement.Extension);
+                return new FileManagement().ConvertThisImageToStringBase64(fileName, FileManagement.Extension);
             }
             catch (Exception ex)
             {
@@ -94,7 +94,7 @@ namespace ScannerLibrary
 
                     string fileName = new FileManagement().GetNextFileName();
                     new FileManagement().SaveImage(fileName, image);
-                    scannedFiles.ImageResults.Add(new FileManagement().ConvetThisImageToStringBase64(fileName, FileManagement.Extension));
+                    scannedFiles.ImageResults.Add(new FileManagement().ConvertThisImageToStringBase64(fileName, FileManagement.Extension));
                 }
                 while (useFeeder);
 

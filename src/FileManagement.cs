@@ -90,9 +90,7 @@ namespace ScannerLibrary
 
                     PdfPage page = new PdfPage();
 
-                    string myFullPath = Setting.ImageDirectory;
-
-                    myFullPath = myFullPath + file + Extension;
+                    string myFullPath = Setting.ImageDirectory + file + Extension;
 
                     if (File.Exists(myFullPath))
 
@@ -154,8 +152,7 @@ namespace ScannerLibrary
                 int first = files.FindIndex(f => File.Exists(Setting.ImageDirectory + f + Extension));
                 using (MemoryStream ms = new MemoryStream())
                 {
-                    string myFullPath = Setting.ImageDirectory;
-                    myFullPath = myFullPath + files.ElementAtOrDefault(first) + Extension;
+                    string myFullPath = Setting.ImageDirectory + files.ElementAtOrDefault(first) + Extension;
 
                     using (MemoryStream ms1 = new MemoryStream(File.ReadAllBytes(myFullPath)))
                     {
@@ -179,10 +176,7 @@ namespace ScannerLibrary
                     {
 
 
-                        string myFullPath = Setting.ImageDirectory;
-
-
-                        myFullPath = myFullPath + file + Extension;
+                        string myFullPath = Setting.ImageDirectory + file + Extension;
 
                         if (File.Exists(myFullPath))
                         {
@@ -253,11 +247,7 @@ namespace ScannerLibrary
         {
             try
             {
-                string addressAndFileName = string.Empty;
-
-                addressAndFileName = Setting.ImageDirectory;
-
-                addressAndFileName = addressAndFileName + imageName + extension;
+                string addressAndFileName = Setting.ImageDirectory + imageName + extension;
 
                 MemoryStream ms = new MemoryStream(File.ReadAllBytes(addressAndFileName));
 
@@ -386,11 +376,9 @@ namespace ScannerLibrary
         public int GetFileCountWithoutPdfAndTiff()
         {
             DirectoryInfo DirInfo = new DirectoryInfo(Setting.ImageDirectory);
-            var files = DirInfo.GetFiles().Where(b => ExcludedExtensions.All(a => !b.Name.Contains(a))).Select(c => c);
+            var files = DirInfo.GetFiles().Where(b => ExcludedExtensions.All(a => !b.Name.Contains(a)));
 
-            var filescount = files.Count();
-
-            return filescount;
+            return files.Count();
         }
     }
 }

@@ -24,8 +24,7 @@ namespace ScannerLibrary
                     ms.Close();
                     ms.Dispose();
                     // Convert byte[] to Base64 String
-                    string base64String = Convert.ToBase64String(imageBytes);
-                    return base64String;
+                    return Convert.ToBase64String(imageBytes);
                 }
             }
         }

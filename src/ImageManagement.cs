@@ -39,11 +39,10 @@ namespace ScannerLibrary
         {
             try
             {
-                Image img = null;
                 String location = GetImageLocation(filename);
 
                 MemoryStream ms = new MemoryStream(File.ReadAllBytes(location));
-                img = Image.FromStream(ms);
+                Image img = Image.FromStream(ms);
                 
                 switch (changeType)
                 {
@@ -133,10 +132,8 @@ namespace ScannerLibrary
                     }
                 }
 
-                Image image = null;
-
                 MemoryStream ms = new MemoryStream(File.ReadAllBytes(location));
-                image = Image.FromStream(ms);                
+                Image image = Image.FromStream(ms);                
                 
                 Image resizedimg = new Bitmap(width, height);
 

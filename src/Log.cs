@@ -7,13 +7,12 @@ namespace ScannerLibrary
         public MessageResult SetMessage(string message, MessageType type)
         {
             System.DateTime now = System.DateTime.Now;
-            MessageResult o = new MessageResult
+            return new MessageResult
             {
               Message = message,
               Type = type,
               DateTime = string.Format(TimeFormat, now.Hour, now.Minute, now.Second)
             };
-            return o;
         }
     }
 }

@@ -77,9 +77,9 @@ namespace ScannerLibrary
                 }
                 else
                 {
-                    scanSettings.UseDocumentFeeder = AdfOrFlat == ((int)(ScannerPlateType.ADF)) ? true : false;
+                    scanSettings.UseDocumentFeeder = AdfOrFlat == (int)ScannerPlateType.ADF;
                 }
-                if (AdfOrFlat == ((int)(ScannerPlateType.Long)))
+                if (AdfOrFlat == (int)ScannerPlateType.Long)
                 {
                     scanSettings.UseDocumentFeeder = true;
                     scanSettings.UseAutoFeeder = true;

@@ -8,7 +8,6 @@ namespace ScannerLibrary
     using System.Linq;
     using System.ServiceModel;
     using System.Web;
-    using System.Web.Script.Serialization;
     using ScannerLibrary.NorlelorWebserver;
     using TwainDotNet;
     using TwainDotNet.WinFroms;
@@ -106,8 +105,7 @@ namespace ScannerLibrary
             {
                 using (var twain = new Twain2(true))
                 {
-                    var deviceState = Twain2._scannerState;
-                    if (deviceState != ScannerState.Error)
+                    if (Twain2._scannerState != ScannerState.Error)
                     {
                         List<ScannerModel> txList = twain.GetDevices();
                         foreach (var tx in txList)
@@ -316,8 +314,6 @@ namespace ScannerLibrary
 
             try
             {
-                JavaScriptSerializer js = new JavaScriptSerializer();
-
                 if (!System.IO.File.Exists(ImageManagement.GetImageLocation(indexName)))
                 {
                     messageResult.Type = MessageType.Error;
@@ -366,8 +362,6 @@ namespace ScannerLibrary
             MessageResult messageResult = new MessageResult();
             try
             {
-                JavaScriptSerializer js = new JavaScriptSerializer();
-
                 string thePath = Setting.ImageDirectory + fileName;
                 switch (outputType)
                 {
@@ -694,8 +688,7 @@ namespace ScannerLibrary
         {
             try
             {
-                var result = Versioning.GetVersion();
-                return result;
+                return Versioning.GetVersion();
             }
             catch (Exception ex)
             {

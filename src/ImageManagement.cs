@@ -47,15 +47,15 @@ namespace ScannerLibrary
                 switch (changeType)
                 {
                     // rotate or flip the picture
-                    case 1: img.RotateFlip(RotateFlipType.Rotate270FlipNone);
+                    case (int)Enums.ChangeType.RotateLeft90: img.RotateFlip(RotateFlipType.Rotate270FlipNone);
                         break;
-                    case 2: img.RotateFlip(RotateFlipType.Rotate90FlipNone);
+                    case (int)Enums.ChangeType.RotateRight90: img.RotateFlip(RotateFlipType.Rotate90FlipNone);
                         break;
-                    case 3: img.RotateFlip(RotateFlipType.Rotate180FlipNone);
+                    case (int)Enums.ChangeType.Rotate180: img.RotateFlip(RotateFlipType.Rotate180FlipNone);
                         break;
-                    case 4: img.RotateFlip(RotateFlipType.RotateNoneFlipX);
+                    case (int)Enums.ChangeType.MirrorRight: img.RotateFlip(RotateFlipType.RotateNoneFlipX);
                         break;
-                    case 5: img.RotateFlip(RotateFlipType.Rotate180FlipX);
+                    case (int)Enums.ChangeType.MirrorBottom: img.RotateFlip(RotateFlipType.Rotate180FlipX);
                         break;
                 }
 

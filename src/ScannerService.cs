@@ -322,15 +322,15 @@ namespace ScannerLibrary
                 }
                 switch (outputType)
                 {
-                    case 1:
+                    case (int)Enums.OutputType.Pdf:
                         UploadImage(System.IO.File.ReadAllBytes(Setting.ImageDirectory + indexName + ".pdf").Skip(pageSize * pageNumber).Take(pageSize).ToArray(),
                        address, fileName, UDP);
                         break;
-                    case 2:
+                    case (int)Enums.OutputType.Tiff:
                         UploadImage(System.IO.File.ReadAllBytes(Setting.ImageDirectory + indexName + ".png").Skip(pageSize * pageNumber).Take(pageSize).ToArray(),
                        address, fileName, UDP);
                         break;
-                    case 3:
+                    case (int)Enums.OutputType.Png:
                         UploadImage(System.IO.File.ReadAllBytes(Setting.ImageDirectory + indexName + ".jpg").Skip(pageSize * pageNumber).Take(pageSize).ToArray(),
                        address, fileName, UDP);
                         break;
@@ -365,7 +365,7 @@ namespace ScannerLibrary
                 string thePath = Setting.ImageDirectory + fileName;
                 switch (outputType)
                 {
-                    case 1:
+                    case (int)Enums.OutputType.Pdf:
                         if (!new FileManagement().SaveFinalToPdf(from, to, fileName))
                         {
                             messageResult.Type = MessageType.Error;
@@ -374,11 +374,11 @@ namespace ScannerLibrary
                         }
                         thePath += ".pdf";
                         break;
-                    case 2:
+                    case (int)Enums.OutputType.Tiff:
                         new FileManagement().SaveFinalToTiff(from, to, fileName);
                         thePath += ".png";
                         break;
-                    case 3:
+                    case (int)Enums.OutputType.Png:
                         thePath += ".jpg";
                         break;
                 }
@@ -740,7 +740,7 @@ namespace ScannerLibrary
         /// <param name="functionName"></param>
         public void Log(Exception ex, EventLogEntryType type, string errorCode, string functionName)
         {
-            EventLog.WriteEntry("ScannerLibMe", "ErrorCode: " + errorCode + " ,Exception: " + functionName + "-" + ex.ToString(), type);
+            EventLog.WriteEntry(Constants.ModuleName, "ErrorCode: " + errorCode + " ,Exception: " + functionName + "-" + ex.ToString(), type);
         }
 
 

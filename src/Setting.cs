@@ -234,11 +234,11 @@ namespace ScannerLibrary
                     ScannerSetting s = new ScannerSetting
                     {
                         ScannerId = "",
-                        Color = 4,
+                        Color = (int)ColorSetting.Blackwhite,
                         Resolution = 100,
                         PageSize = 0,
-                        ScannerType = 2,
-                        OutPutType = 2,
+                        ScannerType = (int)ScannerType.Twain,
+                        OutPutType = (int)OutputType.Tiff,
                         ShowUI = false,
                         UnSavedFile = 0
 
